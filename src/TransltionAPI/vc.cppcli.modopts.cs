@@ -1,0 +1,11 @@
+namespace vc.cppcli.modopts
+{
+    internal class ThisPointer
+    {
+        // Methods
+
+        public ThisPointer()
+        {
+        }
+    }
+}
