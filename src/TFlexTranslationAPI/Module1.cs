@@ -6,6 +6,7 @@ using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Threading;
+using ATL;
 using TFlex.Model.Model3D.Geometry;
 
 internal partial class Module1
@@ -160,10 +161,12 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void delete(void* p0, ulong p1);
 
+    [DllImport("TFlexTranslationNative")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe RelationRecord* GetKPointer([In] RelationRecord* A_0);
 
+    [DllImport("TFlexTranslationNative")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe long GetLongFromK([In] RelationRecord* A_0, int p1);
@@ -216,6 +219,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe TFDocRegenContext* RegenerateDocument([In][Out] TFDocRegenContext* A_0, [In] CTfw32Doc* A_1, [MarshalAs(UnmanagedType.U1)] bool A_2, [MarshalAs(UnmanagedType.U1)] bool A_3, [MarshalAs(UnmanagedType.U1)] bool A_4);
 
+    [DllImport("TFlexTranslationNative")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void ReleaseK([In] RelationRecord* A_0);
@@ -248,6 +252,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ulong GetUlongS([In][Out] std.s* A_0);
 
+    [DllImport("pskernel")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int PK_ENTITY_delete([In] int A_0, [In] int* A_1);
@@ -321,15 +326,18 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void ReleaseHealShaman([In][Out] CHealShaman* A_0);
 
+    [DllImport("pskernel")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool GetAttributeDouble([In][Out] tfpk.AttributeAccessor* A_0, [In] uint A_1, [In] uint A_2, [In] double* A_3);
 
+    [DllImport("TFlexTranslationNative")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe long GetLongFromKB([In] RelationRecord* A_0);
 
+    [DllImport("TFlexTranslationNative")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int* GetIntPointerK([In] RelationRecord* A_0);
@@ -420,14 +428,17 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern void CheckAndReverseFacePas2([In] int A_0);
 
+    [DllImport("pskernel")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void CheckAndReverseFace([In] int A_0);
 
+    [DllImport("pskernel")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int PK_FACE_attach_surfs([In] int A_0, [In] int* A_1, [In] int* A_2, [In] byte* A_3);
 
+    [DllImport("pskernel")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int PK_EDGE_attach_curves([In] int A_0, [In] int* A_1, [In] int* A_2);
@@ -440,10 +451,12 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int PK_EDGE_attach_curves_2([In] int A_0, [In] int* A_1, [In] int* A_2, [In] PK_EDGE_attach_curves_o_s* A_3, [In] PK_ENTITY_track_r_s* A_4);
 
+    [DllImport("pskernel")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int PK_VERTEX_attach_points([In] int A_0, [In] int* A_1, [In] int* A_2);
 
+    [DllImport("pskernel")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int PK_BODY_create_topology([In] int A_0, [In] int* A_1, [In] int A_2, [In] int* A_3, [In] int* A_4, [In] int* A_5, [In] PK_BODY_create_topology_o_s* A_6, int* A_7, int* A_8, int* A_9, int* A_10);
@@ -460,6 +473,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern void DS_BODY_repair([In] int A_0);
 
+    [DllImport("pskernel")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int PK_BODY_sew_bodies([In] int A_0, [In] int* A_1, [In] double A_2, [In] PK_BODY_sew_bodies_o_s* A_3, [In] int* A_4, [In] int** A_5, [In] int* A_6, [In] int** A_7, [In] int* A_8, [In] PK_BODY_problem_group_s** A_9);
@@ -484,6 +498,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int PK_ENTITY_ask_class([In] int A_0, [In] int* A_1);
 
+    [DllImport("pskernel")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe tfpk.AttributeAccessor* AttachAttributeAccessor(tfpk.Attribute* A_0, tfpk.AttributeAccessor* A_1, [In] int A_2, [MarshalAs(UnmanagedType.U1)] bool A_3);
@@ -492,6 +507,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int PK_CURVE_ask_interval([In] int A_0, [In] PK_INTERVAL_s* A_1);
 
+    [DllImport("pskernel")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int PK_POINT_create([In] PK_POINT_sf_s* A_0, [In] int* A_1);
@@ -633,10 +649,12 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int PK_BODY_ask_vertices([In] int A_0, [In] int* A_1, int** A_2);
 
+    [DllImport("pskernel")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int PK_CURVE_make_wire_body([In] int A_0, [In] PK_INTERVAL_s A_1, [In] int* A_2);
 
+    [DllImport("pskernel")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int PK_FACE_make_sheet_body([In] int A_0, [In] int* A_1, [In] int* A_2);
@@ -708,6 +726,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int PK_TOPOL_track_r_f([In] PK_TOPOL_track_r_s* A_0);
 
+    [DllImport("pskernel")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int PK_MEMORY_free([In] void* A_0);
