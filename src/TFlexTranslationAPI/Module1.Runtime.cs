@@ -17,9 +17,7 @@ namespace c
 
 internal enum __scrt_native_startup_state
 {
-    not_initialized,
-    initializing,
-    initialized
+    not_initialized
 }
 
 internal partial class Module1

@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 
 namespace TFlex.Model.Model3D.Geometry
@@ -27,12 +26,15 @@ namespace TFlex.Model.Model3D.Geometry
                 return null;
 
             int[] sheets = new int[this.m_faces.Count];
+            int made = 0;
             int error = 0;
-            for (int i = 0; i < sheets.Length && error == 0; ++i)
+            while (error == 0 && made < sheets.Length)
             {
-                int face = topols[(this.m_faces[i] as AttachedFace).index];
-                fixed (int* sheet = &sheets[i])
+                int face = topols[(this.m_faces[made] as AttachedFace).index];
+                fixed (int* sheet = &sheets[made])
                     error = Module1.PK_FACE_make_sheet_body(1, &face, sheet);
+                if (error == 0)
+                    ++made;
             }
             Module1.PK_ENTITY_delete(1, &body);
 
@@ -47,7 +49,7 @@ namespace TFlex.Model.Model3D.Geometry
                     error = Module1.PK_BODY_sew_bodies(sheets.Length, bodies, SewTolerance, &sewOptions, &sewnCount, &sewn, &unsewnCount, &unsewn, &problemCount, &problems);
                 if (error != 0)
                 {
-                    Module1.PK_ENTITY_delete(sheets.Length, bodies);
+                    Module1.PK_ENTITY_delete(made, bodies);
                     return null;
                 }
             }
