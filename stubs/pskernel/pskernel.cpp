@@ -448,7 +448,8 @@ void CheckAndReverseFace(int body)
         for (int face : g_entities[shell].children)
             for (int loop : g_entities[face].children)
                 for (size_t k = 0; k < g_entities[loop].children.size(); ++k)
-                    uses[g_entities[loop].children[k]].push_back({face, g_entities[loop].senses[k]});
+                    if (is(g_entities[loop].children[k], PK_CLASS_edge))
+                        uses[g_entities[loop].children[k]].push_back({face, g_entities[loop].senses[k]});
         std::map<int, bool> flip;
         for (int start : g_entities[shell].children) {
             if (flip.count(start))
