@@ -326,11 +326,16 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void ReleaseHealShaman([In][Out] CHealShaman* A_0);
 
-    [DllImport("pskernel")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool GetAttributeDouble([In][Out] tfpk.AttributeAccessor* A_0, [In] uint A_1, [In] uint A_2, [In] double* A_3);
+
+    [DllImport("pskernel")]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern unsafe bool SetAttributeDouble([In][Out] tfpk.AttributeAccessor* A_0, [In] uint A_1, [In] uint A_2, [In] double* A_3);
 
     [DllImport("TFlexTranslationNative")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]

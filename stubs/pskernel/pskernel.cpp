@@ -503,7 +503,7 @@ long long* AttachAttributeAccessor(const long long* definition, long long* acces
 }
 
 // Sets a field of the accessor's attribute to n doubles.
-bool GetAttributeDouble(const long long* accessor, unsigned field, unsigned n, const double* values)
+bool SetAttributeDouble(const long long* accessor, unsigned field, unsigned n, const double* values)
 {
     if (!is((int)*accessor, PK_CLASS_attrib))
         return false;

@@ -195,7 +195,7 @@ namespace TFlex.Model.Model3D.Geometry
                 tfpk.Attribute colour = default;
                 tfpk.AttributeAccessor accessor;
                 double* rgb = stackalloc double[3] { face.m_color_r, face.m_color_g, face.m_color_b };
-                if (Module1.AttachAttributeAccessor(&colour, &accessor, topols[face.index], true) == null || !Module1.GetAttributeDouble(&accessor, 0, 3, rgb))
+                if (Module1.AttachAttributeAccessor(&colour, &accessor, topols[face.index], true) == null || !Module1.SetAttributeDouble(&accessor, 0, 3, rgb))
                     return 1;
             }
             return 0;
