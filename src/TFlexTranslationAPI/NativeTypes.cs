@@ -1,6 +1,6 @@
 // Native C++ types of the mixed assembly that its managed code names only through pointers.
-// Each is declared as the first commit declares its own native types (aq.cs, Body.cs); the
-// Parasolid structs that a job fills carry their real fields.
+// Each is declared as the assembly's other native types are (NativeHandle8.cs, NativeClasses.cs);
+// the Parasolid structs that the library fills carry their real fields.
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
