@@ -3,7 +3,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace c
+namespace CrtImplementationDetails
 {
     internal enum Progress
     {
@@ -48,7 +48,7 @@ internal partial class Module1
 
     internal static void _app_exit_callback() { }
 
-    internal static unsafe void rd(c.LanguageSupport* b) { }
+    internal static unsafe void rd(CrtImplementationDetails.LanguageSupport* b) { }
 
     // The managed lock object behind ManagedValueHandle, kept as a GCHandle.
     internal static unsafe void rs(object value)

@@ -15,10 +15,10 @@ internal partial class Module1
     internal static int ShutdownStarted;
 
     [FixedAddressValueType]
-    internal static c.Progress LoadProgress;
+    internal static CrtImplementationDetails.Progress LoadProgress;
 
     [FixedAddressValueType]
-    internal static c.Progress RegisterProgress;
+    internal static CrtImplementationDetails.Progress RegisterProgress;
 
     [FixedAddressValueType]
     internal static int HandlerCount;
@@ -27,10 +27,10 @@ internal partial class Module1
     internal static bool ExitRegistered;
 
     [FixedAddressValueType]
-    internal static c.Progress InitProgress;
+    internal static CrtImplementationDetails.Progress InitProgress;
 
     [FixedAddressValueType]
-    internal static c.Progress UnloadProgress;
+    internal static CrtImplementationDetails.Progress UnloadProgress;
 
     [FixedAddressValueType]
     internal static unsafe delegate*<void>* __onexitend_app_domain;
@@ -1340,22 +1340,22 @@ internal partial class Module1
 
     internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
     {
-        throw new c.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+        throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
     }
 
     internal static void ThrowModuleLoadException(string errorMessage)
     {
-        throw new c.ModuleLoadException(errorMessage);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
     }
 
     internal static void ThrowModuleLoadExceptionWithInner(string errorMessage, Exception innerException)
     {
-        throw new c.ModuleLoadException(errorMessage, innerException);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
     }
 
     internal static void RegisterUninitializeHandler(EventHandler handler)
     {
-        c.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+        CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1415,26 +1415,26 @@ internal partial class Module1
 
     internal static void ResetLa()
     {
-        InitProgress = c.Progress.None;
+        InitProgress = CrtImplementationDetails.Progress.None;
     }
 
     internal static void ResetLoadProgress()
     {
-        LoadProgress = c.Progress.None;
+        LoadProgress = CrtImplementationDetails.Progress.None;
     }
 
     internal static void ResetLc()
     {
-        UnloadProgress = c.Progress.None;
+        UnloadProgress = CrtImplementationDetails.Progress.None;
     }
 
     internal static void ResetRegisterProgress()
     {
-        RegisterProgress = c.Progress.None;
+        RegisterProgress = CrtImplementationDetails.Progress.None;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe void OnDefaultAppDomainLoadFailed(c.LanguageSupport* b)
+    internal static unsafe void OnDefaultAppDomainLoadFailed(CrtImplementationDetails.LanguageSupport* b)
     {
         SetLoadFailureMessage((ck*)b, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         qp();
@@ -1442,7 +1442,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void OnUnloadRegistrationFailed(c.LanguageSupport* b)
+    internal static unsafe void OnUnloadRegistrationFailed(CrtImplementationDetails.LanguageSupport* b)
     {
         SetLoadFailureMessage((ck*)b, "The C++ module failed to load during registration for the unload events.\n");
         RegisterUninitializeHandler(new EventHandler(OnDomainUnload));
@@ -1488,7 +1488,7 @@ internal partial class Module1
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void ReleaseOnUnloadFailure(c.LanguageSupport* b, Exception innerException)
+    internal static unsafe void ReleaseOnUnloadFailure(CrtImplementationDetails.LanguageSupport* b, Exception innerException)
     {
         try
         {
@@ -1510,14 +1510,14 @@ internal partial class Module1
     }
 
     [SecurityCritical]
-    internal static unsafe c.LanguageSupport* AllocHandleSlot(c.LanguageSupport* b)
+    internal static unsafe CrtImplementationDetails.LanguageSupport* AllocHandleSlot(CrtImplementationDetails.LanguageSupport* b)
     {
         AllocMessageHandle((ck*)b);
         return b;
     }
 
     [SecurityCritical]
-    internal static unsafe void FreeHandleSlot(c.LanguageSupport* b)
+    internal static unsafe void FreeHandleSlot(CrtImplementationDetails.LanguageSupport* b)
     {
         FreeMessageHandle((ck*)b);
     }
@@ -1525,7 +1525,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     [SecurityCritical]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal static unsafe void InitializeModuleHandle(c.LanguageSupport* b)
+    internal static unsafe void InitializeModuleHandle(CrtImplementationDetails.LanguageSupport* b)
     {
         bool goThroughCatch = false;
         RuntimeHelpers.PrepareConstrainedRegions();
@@ -1747,7 +1747,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static ModuleHandle GetThisModuleHandle()
     {
-        return typeof(c.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     [SecurityCritical]

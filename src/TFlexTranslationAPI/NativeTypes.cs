@@ -363,7 +363,7 @@ namespace tfpk
     }
 }
 
-namespace c
+namespace CrtImplementationDetails
 {
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]

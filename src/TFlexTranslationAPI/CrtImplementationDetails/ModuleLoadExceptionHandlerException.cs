@@ -7,7 +7,7 @@ using System.Security;
 using System.Security.Permissions;
 using System.Threading;
 
-namespace c
+namespace CrtImplementationDetails
 {
     [Serializable]
     internal class ModuleLoadExceptionHandlerException : ModuleLoadException
