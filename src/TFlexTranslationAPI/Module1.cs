@@ -164,12 +164,12 @@ internal partial class Module1
     [DllImport("TFlexTranslationNative")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe RelationRecord* GetKPointer([In] RelationRecord* A_0);
+    internal static extern unsafe RelationRecord* CreateRelationRecord([In] RelationRecord* A_0);
 
     [DllImport("TFlexTranslationNative")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe long GetLongFromK([In] RelationRecord* A_0, int p1);
+    internal static extern unsafe long AddToRelationRecord([In] RelationRecord* A_0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -222,7 +222,7 @@ internal partial class Module1
     [DllImport("TFlexTranslationNative")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void ReleaseK([In] RelationRecord* A_0);
+    internal static extern unsafe void ReleaseRelationRecord([In] RelationRecord* A_0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -340,16 +340,16 @@ internal partial class Module1
     [DllImport("TFlexTranslationNative")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe long GetLongFromKB([In] RelationRecord* A_0);
+    internal static extern unsafe long CountRelationRecord([In] RelationRecord* A_0);
 
     [DllImport("TFlexTranslationNative")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int* GetIntPointerK([In] RelationRecord* A_0);
+    internal static extern unsafe int* GetRelationRecordData([In] RelationRecord* A_0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int* GetIntPointerKAt([In] RelationRecord* A_0, [In] long A_1);
+    internal static extern unsafe int* GetRelationRecordAt([In] RelationRecord* A_0, [In] long A_1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]

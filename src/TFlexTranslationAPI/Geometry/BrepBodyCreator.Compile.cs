@@ -85,9 +85,9 @@ namespace TFlex.Model.Model3D.Geometry
             RelationRecord parents;
             RelationRecord childrens;
             RelationRecord senses;
-            Module1.GetKPointer(&parents);
-            Module1.GetKPointer(&childrens);
-            Module1.GetKPointer(&senses);
+            Module1.CreateRelationRecord(&parents);
+            Module1.CreateRelationRecord(&childrens);
+            Module1.CreateRelationRecord(&senses);
             try
             {
                 ArrayList shells = this.m_shells;
@@ -106,7 +106,7 @@ namespace TFlex.Model.Model3D.Geometry
                 PK_BODY_create_topology_o_s topologyOptions;
                 fixed (int* pClasses = classes, pTopols = topols)
                 {
-                    if (Module1.PK_BODY_create_topology(classes.Length, pClasses, (int)Module1.GetLongFromKB(&parents), Module1.GetIntPointerK(&parents), Module1.GetIntPointerK(&childrens), Module1.GetIntPointerK(&senses), &topologyOptions, &body, pTopols, &faultCount, (int*)&faults) != 0)
+                    if (Module1.PK_BODY_create_topology(classes.Length, pClasses, (int)Module1.CountRelationRecord(&parents), Module1.GetRelationRecordData(&parents), Module1.GetRelationRecordData(&childrens), Module1.GetRelationRecordData(&senses), &topologyOptions, &body, pTopols, &faultCount, (int*)&faults) != 0)
                         return 0;
                 }
 
@@ -127,9 +127,9 @@ namespace TFlex.Model.Model3D.Geometry
             }
             finally
             {
-                Module1.ReleaseK(&parents);
-                Module1.ReleaseK(&childrens);
-                Module1.ReleaseK(&senses);
+                Module1.ReleaseRelationRecord(&parents);
+                Module1.ReleaseRelationRecord(&childrens);
+                Module1.ReleaseRelationRecord(&senses);
             }
         }
 

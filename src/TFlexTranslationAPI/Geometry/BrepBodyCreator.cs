@@ -134,14 +134,14 @@ namespace TFlex.Model.Model3D.Geometry
             if (this.m_startVertex != this.m_endVertex)
             {
                 RelationRecord* startSense = senses;
-                Module1.GetLongFromK(startSense, 18540);
-                Module1.GetLongFromK(parents, this.index);
-                Module1.GetLongFromK(childrens, this.m_startVertex.index);
+                Module1.AddToRelationRecord(startSense, 18540);
+                Module1.AddToRelationRecord(parents, this.index);
+                Module1.AddToRelationRecord(childrens, this.m_startVertex.index);
             }
             RelationRecord* endSense = senses;
-            Module1.GetLongFromK(endSense, 18540);
-            Module1.GetLongFromK(parents, this.index);
-            Module1.GetLongFromK(childrens, this.m_endVertex.index);
+            Module1.AddToRelationRecord(endSense, 18540);
+            Module1.AddToRelationRecord(parents, this.index);
+            Module1.AddToRelationRecord(childrens, this.m_endVertex.index);
             this.m_included = true;
         }
 
@@ -312,17 +312,17 @@ namespace TFlex.Model.Model3D.Geometry
                         if (this.m_edges.get_Sense(i))
                         {
                             edgeSense = senses;
-                            Module1.GetLongFromK(edgeSense, 18542);
+                            Module1.AddToRelationRecord(edgeSense, 18542);
                         }
                         else
                         {
                             edgeSense = senses;
-                            Module1.GetLongFromK(edgeSense, 18541);
+                            Module1.AddToRelationRecord(edgeSense, 18541);
                         }
-                        Module1.GetLongFromK(parents, this.index);
+                        Module1.AddToRelationRecord(parents, this.index);
                         AttachedEdges loopEdges = this.m_edges;
 
-                        Module1.GetLongFromK(childrens, loopEdges.get_Edge(i).index);
+                        Module1.AddToRelationRecord(childrens, loopEdges.get_Edge(i).index);
 
                         ++i;
                     }
@@ -343,9 +343,9 @@ namespace TFlex.Model.Model3D.Geometry
             if (m_vertex != null)
             {
                 RelationRecord* vertexSense = senses;
-                Module1.GetLongFromK(vertexSense, 18540);
-                Module1.GetLongFromK(parents, this.index);
-                Module1.GetLongFromK(childrens, this.m_vertex.index);
+                Module1.AddToRelationRecord(vertexSense, 18540);
+                Module1.AddToRelationRecord(parents, this.index);
+                Module1.AddToRelationRecord(childrens, this.m_vertex.index);
             }
 
             System.GC.KeepAlive(this);
@@ -435,11 +435,11 @@ namespace TFlex.Model.Model3D.Geometry
                 do
                 {
                     RelationRecord* loopSense = senses;
-                    Module1.GetLongFromK(loopSense, 18540);
-                    Module1.GetLongFromK(parents, this.index);
+                    Module1.AddToRelationRecord(loopSense, 18540);
+                    Module1.AddToRelationRecord(parents, this.index);
                     AttachedLoops loops = this.m_loops;
 
-                    Module1.GetLongFromK(childrens, loops.get_Loop(i).index);
+                    Module1.AddToRelationRecord(childrens, loops.get_Loop(i).index);
 
                     ++i;
                 }
@@ -489,11 +489,11 @@ namespace TFlex.Model.Model3D.Geometry
                 do
                 {
                     RelationRecord* faceSense = senses;
-                    Module1.GetLongFromK(faceSense, 18540);
-                    Module1.GetLongFromK(parents, this.index);
+                    Module1.AddToRelationRecord(faceSense, 18540);
+                    Module1.AddToRelationRecord(parents, this.index);
                     ArrayList faces = this.m_faces;
 
-                    Module1.GetLongFromK(childrens, (faces[i] as AttachedTopol).index);
+                    Module1.AddToRelationRecord(childrens, (faces[i] as AttachedTopol).index);
 
                     ++i;
                 }

@@ -8,20 +8,20 @@ static_assert(sizeof(RelationRecord) <= 40, "RelationRecord is declared with Siz
 
 extern "C" {
 
-RelationRecord* GetKPointer(RelationRecord* record) { return new (record) RelationRecord(); }
+RelationRecord* CreateRelationRecord(RelationRecord* record) { return new (record) RelationRecord(); }
 
-long long GetLongFromK(RelationRecord* record, int value)
+long long AddToRelationRecord(RelationRecord* record, int value)
 {
     record->push_back(value);
     return (long long)record->size();
 }
 
-long long GetLongFromKB(RelationRecord* record) { return (long long)record->size(); }
+long long CountRelationRecord(RelationRecord* record) { return (long long)record->size(); }
 
-int* GetIntPointerK(RelationRecord* record) { return record->data(); }
+int* GetRelationRecordData(RelationRecord* record) { return record->data(); }
 
-int* GetIntPointerKAt(RelationRecord* record, long long index) { return &(*record)[index]; }
+int* GetRelationRecordAt(RelationRecord* record, long long index) { return &(*record)[index]; }
 
-void ReleaseK(RelationRecord* record) { record->~RelationRecord(); }
+void ReleaseRelationRecord(RelationRecord* record) { record->~RelationRecord(); }
 
 }
