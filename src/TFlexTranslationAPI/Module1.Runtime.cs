@@ -27,10 +27,10 @@ internal partial class Module1
     internal static bool kt;
     internal static bool ky;
     internal static int kw;
-    // Begin and end of the module's at-exit list.
-    internal static unsafe void* ln;
-    internal static unsafe void* lr;
-    internal static ulong lo;
+    // The module's at-exit list: its begin, its end and its capacity.
+    internal static unsafe void* __onexitbegin_m;
+    internal static unsafe void* __onexitend_m;
+    internal static ulong __exit_list_size_m;
     internal static unsafe void* el;
     internal static unsafe void* eu;
     internal static uint __scrt_native_dllmain_reason;
@@ -51,19 +51,19 @@ internal partial class Module1
     internal static unsafe void rd(CrtImplementationDetails.LanguageSupport* b) { }
 
     // The managed lock object behind ManagedValueHandle, kept as a GCHandle.
-    internal static unsafe void rs(object value)
+    internal static unsafe void AllocManagedValueHandle(object value)
     {
         ManagedValueHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
     }
 
-    internal static unsafe object rt()
+    internal static unsafe object GetManagedLockObject()
     {
         if (ManagedValueHandle == null)
             return null;
         return GCHandle.FromIntPtr(new IntPtr(ManagedValueHandle)).Target;
     }
 
-    internal static unsafe void ru()
+    internal static unsafe void FreeManagedValueHandle()
     {
         if (ManagedValueHandle == null)
             return;

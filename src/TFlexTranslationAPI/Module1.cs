@@ -151,11 +151,11 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void DestroyAq([In] NativeHandle8* A_0);
+    internal static extern unsafe void DestroyNativeHandle8([In] NativeHandle8* A_0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe NativeHandle8* AssignAq(NativeHandle8* A_0, NativeHandle8* A_1);
+    internal static extern unsafe NativeHandle8* AssignNativeHandle8(NativeHandle8* A_0, NativeHandle8* A_1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -267,7 +267,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe NativeHandle8* CopyAq([In][Out] NativeHandle8* A_0);
+    internal static extern unsafe NativeHandle8* CopyNativeHandle8([In][Out] NativeHandle8* A_0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -427,7 +427,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe NativeHandle8* CreateAqFromChars([In][Out] NativeHandle8* A_0, [In] char* A_1, [In] int A_2);
+    internal static extern unsafe NativeHandle8* CreateNativeHandle8FromChars([In][Out] NativeHandle8* A_0, [In] char* A_1, [In] int A_2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -1031,14 +1031,14 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe List<BaseSurface> GetSurfaceList(bk* b)
+    internal static unsafe List<BaseSurface> GetSurfaceList(SurfaceListHandle* b)
     {
         GCHandle gchandle = (GCHandle)new IntPtr(*(long*)b);
         return (List<BaseSurface>)gchandle.Target;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe List<BaseSurface> GetSurfaceListB(bk* b)
+    internal static unsafe List<BaseSurface> GetSurfaceListB(SurfaceListHandle* b)
     {
         GCHandle gchandle = (GCHandle)new IntPtr(*(long*)b);
         return (List<BaseSurface>)gchandle.Target;
@@ -1046,7 +1046,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void FreeSurfaceHandle(bk* b)
+    internal static unsafe void FreeSurfaceHandle(SurfaceListHandle* b)
     {
         GCHandle gchandle = (GCHandle)new IntPtr(*(long*)b);
         gchandle.Free();
@@ -1054,14 +1054,14 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe List<BaseCurve> GetCurveList(bl* b)
+    internal static unsafe List<BaseCurve> GetCurveList(CurveListHandle* b)
     {
         GCHandle gchandle = (GCHandle)new IntPtr(*(long*)b);
         return (List<BaseCurve>)gchandle.Target;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe List<BaseCurve> GetCurveListB(bl* b)
+    internal static unsafe List<BaseCurve> GetCurveListB(CurveListHandle* b)
     {
         GCHandle gchandle = (GCHandle)new IntPtr(*(long*)b);
         return (List<BaseCurve>)gchandle.Target;
@@ -1069,7 +1069,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void FreeCurveHandle(bl* b)
+    internal static unsafe void FreeCurveHandle(CurveListHandle* b)
     {
         GCHandle gchandle = (GCHandle)new IntPtr(*(long*)b);
         gchandle.Free();
@@ -1077,7 +1077,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe BrepBodyCreator GetBodyCreatorFromHandle(bm* b)
+    internal static unsafe BrepBodyCreator GetBodyCreatorFromHandle(BodyCreatorHandle* b)
     {
         GCHandle gchandle = (GCHandle)new IntPtr(*(long*)b);
         return (BrepBodyCreator)gchandle.Target;
@@ -1085,7 +1085,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe bm* SetBodyCreatorHandle(bm* b, BrepBodyCreator t)
+    internal static unsafe BodyCreatorHandle* SetBodyCreatorHandle(BodyCreatorHandle* b, BrepBodyCreator t)
     {
         GCHandle gchandle = (GCHandle)new IntPtr(*(long*)b);
         gchandle.Target = t;
@@ -1094,7 +1094,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void FreeBodyCreatorHandle(bm* b)
+    internal static unsafe void FreeBodyCreatorHandle(BodyCreatorHandle* b)
     {
         GCHandle gchandle = (GCHandle)new IntPtr(*(long*)b);
         gchandle.Free();
@@ -1103,7 +1103,7 @@ internal partial class Module1
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal static unsafe bm* AllocBodyCreatorHandle(bm* b)
+    internal static unsafe BodyCreatorHandle* AllocBodyCreatorHandle(BodyCreatorHandle* b)
     {
         *(long*)b = ((IntPtr)GCHandle.Alloc(null)).ToInt64();
         return b;
@@ -1413,7 +1413,7 @@ internal partial class Module1
         ExitRegistered = false;
     }
 
-    internal static void ResetLa()
+    internal static void ResetInitProgress()
     {
         InitProgress = CrtImplementationDetails.Progress.None;
     }
@@ -1423,7 +1423,7 @@ internal partial class Module1
         LoadProgress = CrtImplementationDetails.Progress.None;
     }
 
-    internal static void ResetLc()
+    internal static void ResetUnloadProgress()
     {
         UnloadProgress = CrtImplementationDetails.Progress.None;
     }
@@ -1436,7 +1436,7 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe void OnDefaultAppDomainLoadFailed(CrtImplementationDetails.LanguageSupport* b)
     {
-        SetLoadFailureMessage((ck*)b, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        SetLoadFailureMessage((MessageHandle*)b, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         qp();
     }
 
@@ -1444,7 +1444,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe void OnUnloadRegistrationFailed(CrtImplementationDetails.LanguageSupport* b)
     {
-        SetLoadFailureMessage((ck*)b, "The C++ module failed to load during registration for the unload events.\n");
+        SetLoadFailureMessage((MessageHandle*)b, "The C++ module failed to load during registration for the unload events.\n");
         RegisterUninitializeHandler(new EventHandler(OnDomainUnload));
     }
 
@@ -1512,14 +1512,14 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe CrtImplementationDetails.LanguageSupport* AllocHandleSlot(CrtImplementationDetails.LanguageSupport* b)
     {
-        AllocMessageHandle((ck*)b);
+        AllocMessageHandle((MessageHandle*)b);
         return b;
     }
 
     [SecurityCritical]
     internal static unsafe void FreeHandleSlot(CrtImplementationDetails.LanguageSupport* b)
     {
-        FreeMessageHandle((ck*)b);
+        FreeMessageHandle((MessageHandle*)b);
     }
 
     [DebuggerStepThrough]
@@ -1531,7 +1531,7 @@ internal partial class Module1
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
-            SetLoadFailureMessage((ck*)b, "The C++ module failed to load.\n");
+            SetLoadFailureMessage((MessageHandle*)b, "The C++ module failed to load.\n");
             RuntimeHelpers.PrepareConstrainedRegions();
             try
             {
@@ -1549,7 +1549,7 @@ internal partial class Module1
             {
                 ReleaseOnUnloadFailure(b, innerException);
             }
-            ThrowModuleLoadExceptionWithInner(GetLoadFailureMessage((ck*)b), innerException);
+            ThrowModuleLoadExceptionWithInner(GetLoadFailureMessage((MessageHandle*)b), innerException);
         }
         catch
         {
@@ -1557,12 +1557,12 @@ internal partial class Module1
             {
                 ReleaseOnUnloadFailure(b, null);
             }
-            ThrowModuleLoadExceptionWithInner(GetLoadFailureMessage((ck*)b), null);
+            ThrowModuleLoadExceptionWithInner(GetLoadFailureMessage((MessageHandle*)b), null);
         }
     }
 
     [SecuritySafeCritical]
-    internal static unsafe string GetLoadFailureMessage(ck* b)
+    internal static unsafe string GetLoadFailureMessage(MessageHandle* b)
     {
         GCHandle gchandle = (GCHandle)new IntPtr(*(long*)b);
         return (string)gchandle.Target;
@@ -1570,7 +1570,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe ck* SetLoadFailureMessage(ck* b, string t)
+    internal static unsafe MessageHandle* SetLoadFailureMessage(MessageHandle* b, string t)
     {
         GCHandle gchandle = (GCHandle)new IntPtr(*(long*)b);
         gchandle.Target = t;
@@ -1579,7 +1579,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void FreeMessageHandle(ck* b)
+    internal static unsafe void FreeMessageHandle(MessageHandle* b)
     {
         GCHandle gchandle = (GCHandle)new IntPtr(*(long*)b);
         gchandle.Free();
@@ -1588,7 +1588,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecuritySafeCritical]
-    internal static unsafe ck* AllocMessageHandle(ck* b)
+    internal static unsafe MessageHandle* AllocMessageHandle(MessageHandle* b)
     {
         *(long*)b = ((IntPtr)GCHandle.Alloc(null)).ToInt64();
         return b;
@@ -1611,7 +1611,7 @@ internal partial class Module1
     internal static unsafe void SetManagedValue(object value)
     {
         ManagedValueHandle = null;
-        rs(value);
+        AllocManagedValueHandle(value);
     }
 
     [DebuggerStepThrough]
@@ -1620,7 +1620,7 @@ internal partial class Module1
     internal static bool HasManagedValue()
     {
         int result;
-        if (rt() == null)
+        if (GetManagedLockObject() == null)
         {
             result = 0;
         }
@@ -1650,7 +1650,7 @@ internal partial class Module1
         NativeRefCount += -1;
         if (NativeRefCount == 0)
         {
-            ru();
+            FreeManagedValueHandle();
         }
     }
 
@@ -1658,14 +1658,14 @@ internal partial class Module1
     [SecurityCritical]
     internal static void EnterManagedLock()
     {
-        Monitor.Enter(rt());
+        Monitor.Enter(GetManagedLockObject());
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static void ExitManagedLock()
     {
-        Monitor.Exit(rt());
+        Monitor.Exit(GetManagedLockObject());
     }
 
     [DebuggerStepThrough]
@@ -1721,9 +1721,9 @@ internal partial class Module1
         if (AcquireNativeRef() == flag)
         {
             IntPtr intPtr = Marshal.AllocHGlobal(256);
-            ln = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
-            lr = ln;
-            lo = 32UL;
+            __onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size_m = 32UL;
             result = 1;
         }
         return result;

@@ -413,28 +413,28 @@ internal struct _EXCEPTION_POINTERS
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct bk
+internal struct SurfaceListHandle
 {
     private long m_value;
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct bl
+internal struct CurveListHandle
 {
     private long m_value;
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct bm
+internal struct BodyCreatorHandle
 {
     private long m_value;
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct ck
+internal struct MessageHandle
 {
     private long m_value;
 }

@@ -12,7 +12,7 @@ namespace ATL
         [SpecialName]
         public static unsafe void Destroy(NativeHandle8* A_0)
         {
-            Module1.DestroyAq(A_0);
+            Module1.DestroyNativeHandle8(A_0);
         }
     }
 }
