@@ -769,7 +769,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern void _cexit();
 
-    [DllImport("EscapeOrRetrieveWhileWaitingForThreadsToExit", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void Sleep(uint A_0);
