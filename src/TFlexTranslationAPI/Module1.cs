@@ -922,7 +922,6 @@ internal partial class Module1
         BodyClass bodyClass = root.CompileBody(new BrepBodyCreator.HealOptions());
         if (bodyClass != null)
         {
-            _ = bodyClass.PK_Body;
             return bodyClass.DetachBody();
         }
         return 0;
@@ -984,7 +983,7 @@ internal partial class Module1
     internal static unsafe ulong* MaxUlongPtr(ulong* _Left, ulong* _Right)
     {
         ulong* result;
-        if ((ulong)(*(long*)_Right) >= (ulong)(*(long*)_Left))
+        if (*_Right >= *_Left)
         {
             result = _Left;
         }
@@ -997,7 +996,7 @@ internal partial class Module1
 
     internal static long GetLongMaxValue()
     {
-        return 9223372036854775807L;
+        return long.MaxValue;
     }
 
     internal static unsafe int* ForwardIntPtrB(int* _Arg)
@@ -1258,7 +1257,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsLessThanInt(std.av* b, int* _Left, int* _Right)
     {
-        return (byte)((*_Left < *_Right) ? 1 : 0) != 0;
+        return *_Left < *_Right;
     }
 
     internal static unsafe std.ce** ForwardCePtrPtrB(std.ce** _Val)
@@ -1340,7 +1339,7 @@ internal partial class Module1
 
     internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
     {
-        throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+        throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException(CrtImplementationDetails.ModuleLoadException.Nested, innerException, nestedException);
     }
 
     internal static void ThrowModuleLoadException(string errorMessage)
@@ -1361,8 +1360,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool __scrt_is_safe_for_managed_code()
     {
-        uint scrt_native_dllmain_reason = __scrt_native_dllmain_reason;
-        if (scrt_native_dllmain_reason != 0U && scrt_native_dllmain_reason != 1U)
+        if (__scrt_native_dllmain_reason != 0U && __scrt_native_dllmain_reason != 1U)
         {
             return true;
         }
@@ -1380,16 +1378,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsStartupStateDirty()
     {
-        int result;
-        if ((ql() && !kv) || (qm() && !lb && __scrt_current_native_startup_state == __scrt_native_startup_state.not_initialized))
-        {
-            result = 1;
-        }
-        else
-        {
-            result = 0;
-        }
-        return (byte)result != 0;
+        return (ql() && !kv) || (qm() && !lb && __scrt_current_native_startup_state == __scrt_native_startup_state.not_initialized);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1600,8 +1589,7 @@ internal partial class Module1
     {
         if (ManagedValueHandle != null)
         {
-            IntPtr value = new IntPtr(ManagedValueHandle);
-            return GCHandle.FromIntPtr(value);
+            return GCHandle.FromIntPtr(new IntPtr(ManagedValueHandle));
         }
         return null;
     }
@@ -1619,16 +1607,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasManagedValue()
     {
-        int result;
-        if (GetManagedLockObject() == null)
-        {
-            result = 0;
-        }
-        else
-        {
-            result = 1;
-        }
-        return (byte)result != 0;
+        return GetManagedLockObject() != null;
     }
 
     [SecurityCritical]
@@ -1716,9 +1695,8 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe int _initatexit_m()
     {
-        bool flag = true;
         int result = 0;
-        if (AcquireNativeRef() == flag)
+        if (AcquireNativeRef())
         {
             IntPtr intPtr = Marshal.AllocHGlobal(256);
             __onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
@@ -1733,8 +1711,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe int _initatexit_app_domain()
     {
-        bool flag = true;
-        if (AcquireNativeRef() == flag)
+        if (AcquireNativeRef())
         {
             IntPtr intPtr = Marshal.AllocHGlobal(256);
             __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());

@@ -20,9 +20,7 @@ namespace CrtImplementationDetails
         protected ModuleLoadExceptionHandlerException(SerializationInfo info, StreamingContext context)
         : base(info, context)
         {
-            Type typeFromHandle = typeof(Exception);
-            string name = "NestedException";
-            this.NestedException = (Exception)info.GetValue(name, typeFromHandle);
+            this.NestedException = (Exception)info.GetValue("NestedException", typeof(Exception));
             GC.KeepAlive(this);
         }
 
@@ -68,8 +66,7 @@ namespace CrtImplementationDetails
                 str2 = string.Empty;
             }
             object[] objectArray = new object[4];
-            Type type = this.GetType();
-            objectArray[0] = type;
+            objectArray[0] = this.GetType();
             if (this.Message != null)
             {
                 str = this.Message;
@@ -97,7 +94,7 @@ namespace CrtImplementationDetails
                 str = string.Empty;
             }
             objectArray[3] = str;
-            string result = string.Format("\n{0}: {1}\n--- Start of primary exception ---\n{2}\n--- End of primary exception ---\n\n--- Start of nested exception ---\n{3}\n--- End of nested exception ---\n", objectArray);
+            string result = string.Format(formatString, objectArray);
             GC.KeepAlive(this);
             return result;
         }
@@ -106,9 +103,7 @@ namespace CrtImplementationDetails
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             base.GetObjectData(info, context);
-            Type typeFromHandle = typeof(Exception);
-            Exception ex = this.NestedException;
-            info.AddValue("NestedException", ex, typeFromHandle);
+            info.AddValue("NestedException", this.NestedException, typeof(Exception));
             GC.KeepAlive(this);
         }
 

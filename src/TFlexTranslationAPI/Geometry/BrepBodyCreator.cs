@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Drawing.Printing;
 using System.Runtime.CompilerServices;
 using System.Security;
 using TFlex.Model;
@@ -91,8 +90,7 @@ namespace TFlex.Model.Model3D.Geometry
         {
             get
             {
-                TranslationPoint3D point3D = m_point;
-                return new Point3D(point3D.x, point3D.y, point3D.z);
+                return new Point3D(m_point.x, m_point.y, m_point.z);
             }
         }
 
@@ -133,13 +131,11 @@ namespace TFlex.Model.Model3D.Geometry
 
             if (this.m_startVertex != this.m_endVertex)
             {
-                RelationRecord* startSense = senses;
-                Module1.AddToRelationRecord(startSense, 18540);
+                Module1.AddToRelationRecord(senses, 18540);
                 Module1.AddToRelationRecord(parents, this.index);
                 Module1.AddToRelationRecord(childrens, this.m_startVertex.index);
             }
-            RelationRecord* endSense = senses;
-            Module1.AddToRelationRecord(endSense, 18540);
+            Module1.AddToRelationRecord(senses, 18540);
             Module1.AddToRelationRecord(parents, this.index);
             Module1.AddToRelationRecord(childrens, this.m_endVertex.index);
             this.m_included = true;
@@ -168,9 +164,7 @@ namespace TFlex.Model.Model3D.Geometry
                 throw new ArgumentException("edge is not attached to body");
 
             edge.times_added = edge.times_added + 1;
-            ArrayList data = this.m_data;
-            OrientedEdge orientedEdge = new OrientedEdge(edge, sence);
-            int position = data.Add(orientedEdge);
+            int position = this.m_data.Add(new OrientedEdge(edge, sence));
             System.GC.KeepAlive(this);
             return position;
         }
@@ -307,22 +301,16 @@ namespace TFlex.Model.Model3D.Geometry
                 {
                     do
                     {
-                        RelationRecord* edgeSense;
-
                         if (this.m_edges.get_Sense(i))
                         {
-                            edgeSense = senses;
-                            Module1.AddToRelationRecord(edgeSense, 18542);
+                            Module1.AddToRelationRecord(senses, 18542);
                         }
                         else
                         {
-                            edgeSense = senses;
-                            Module1.AddToRelationRecord(edgeSense, 18541);
+                            Module1.AddToRelationRecord(senses, 18541);
                         }
                         Module1.AddToRelationRecord(parents, this.index);
-                        AttachedEdges loopEdges = this.m_edges;
-
-                        Module1.AddToRelationRecord(childrens, loopEdges.get_Edge(i).index);
+                        Module1.AddToRelationRecord(childrens, this.m_edges.get_Edge(i).index);
 
                         ++i;
                     }
@@ -342,8 +330,7 @@ namespace TFlex.Model.Model3D.Geometry
             }
             if (m_vertex != null)
             {
-                RelationRecord* vertexSense = senses;
-                Module1.AddToRelationRecord(vertexSense, 18540);
+                Module1.AddToRelationRecord(senses, 18540);
                 Module1.AddToRelationRecord(parents, this.index);
                 Module1.AddToRelationRecord(childrens, this.m_vertex.index);
             }
@@ -434,12 +421,9 @@ namespace TFlex.Model.Model3D.Geometry
             {
                 do
                 {
-                    RelationRecord* loopSense = senses;
-                    Module1.AddToRelationRecord(loopSense, 18540);
+                    Module1.AddToRelationRecord(senses, 18540);
                     Module1.AddToRelationRecord(parents, this.index);
-                    AttachedLoops loops = this.m_loops;
-
-                    Module1.AddToRelationRecord(childrens, loops.get_Loop(i).index);
+                    Module1.AddToRelationRecord(childrens, this.m_loops.get_Loop(i).index);
 
                     ++i;
                 }
@@ -488,12 +472,9 @@ namespace TFlex.Model.Model3D.Geometry
             {
                 do
                 {
-                    RelationRecord* faceSense = senses;
-                    Module1.AddToRelationRecord(faceSense, 18540);
+                    Module1.AddToRelationRecord(senses, 18540);
                     Module1.AddToRelationRecord(parents, this.index);
-                    ArrayList faces = this.m_faces;
-
-                    Module1.AddToRelationRecord(childrens, (faces[i] as AttachedTopol).index);
+                    Module1.AddToRelationRecord(childrens, (this.m_faces[i] as AttachedTopol).index);
 
                     ++i;
                 }
@@ -549,8 +530,7 @@ namespace TFlex.Model.Model3D.Geometry
         {
             AttachedVertex vertex = new AttachedVertex();
             vertex.m_point = new TranslationPoint3D(point);
-            ArrayList topology = this.m_topology;
-            vertex.index = topology.Add(vertex);
+            vertex.index = this.m_topology.Add(vertex);
             this.m_vertices.Add(vertex);
             System.GC.KeepAlive(this);
             return vertex;
@@ -568,8 +548,7 @@ namespace TFlex.Model.Model3D.Geometry
             attachedEdge.m_curve = curve;
             attachedEdge.m_startVertex = startVertex;
             attachedEdge.m_endVertex = endVertex;
-            ArrayList topology = this.m_topology;
-            attachedEdge.index = topology.Add(attachedEdge);
+            attachedEdge.index = this.m_topology.Add(attachedEdge);
             this.m_edges.Add(attachedEdge);
             System.GC.KeepAlive(this);
             return attachedEdge;
@@ -579,8 +558,7 @@ namespace TFlex.Model.Model3D.Geometry
         {
             AttachedLoop attachedLoop = new AttachedLoop();
             attachedLoop.m_vertex = vertex;
-            ArrayList topology = this.m_topology;
-            attachedLoop.index = topology.Add(attachedLoop);
+            attachedLoop.index = this.m_topology.Add(attachedLoop);
             System.GC.KeepAlive(this);
             return attachedLoop;
         }
@@ -589,8 +567,7 @@ namespace TFlex.Model.Model3D.Geometry
         {
             AttachedLoop attachedLoop = new AttachedLoop();
             attachedLoop.m_edges = edges;
-            ArrayList topology = this.m_topology;
-            attachedLoop.index = topology.Add(attachedLoop);
+            attachedLoop.index = this.m_topology.Add(attachedLoop);
             System.GC.KeepAlive(this);
             return attachedLoop;
         }
@@ -601,8 +578,7 @@ namespace TFlex.Model.Model3D.Geometry
             attachedFace.m_surface = surface;
             attachedFace.m_sense = sense;
             attachedFace.m_loops = loops;
-            ArrayList topology = this.m_topology;
-            attachedFace.index = topology.Add(attachedFace);
+            attachedFace.index = this.m_topology.Add(attachedFace);
             this.m_faces.Add(attachedFace);
             this.m_shell.m_faces.Add(attachedFace);
             System.GC.KeepAlive(this);
@@ -614,11 +590,8 @@ namespace TFlex.Model.Model3D.Geometry
             if (0 == this.m_shells.Count)
                 this.m_shells.Add(m_shell);
 
-            AttachedShell shell = new AttachedShell();
-            m_shell = shell;
-            ArrayList topology = this.m_topology;
-            int position = topology.Add(shell);
-            m_shell.index = position;
+            m_shell = new AttachedShell();
+            m_shell.index = this.m_topology.Add(m_shell);
             m_shells.Add(m_shell);
             System.GC.KeepAlive(this);
         }
@@ -641,11 +614,8 @@ namespace TFlex.Model.Model3D.Geometry
             m_edges = new ArrayList();
             m_faces = new ArrayList();
             m_shells = new ArrayList();
-            AttachedShell shell = new AttachedShell();
-            m_shell = shell;
-            ArrayList topology = this.m_topology;
-            int position = topology.Add(shell);
-            m_shell.index = position;
+            m_shell = new AttachedShell();
+            m_shell.index = this.m_topology.Add(m_shell);
             System.GC.KeepAlive(this);
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Drawing.Printing;
 using System.Runtime.CompilerServices;
 using System.Security;
 
@@ -15,16 +14,12 @@ namespace TFlex.Model.Model3D.Geometry
         // Methods
         public void AddOuterCurve(BaseCurve curve, BaseInterval bound)
         {
-            ArrayList outer_loop = this.m_outer_loop;
-            BoundedCurve boundedCurve = new BoundedCurve(curve, bound);
-            outer_loop.Add(boundedCurve);
+            this.m_outer_loop.Add(new BoundedCurve(curve, bound));
         }
 
         public void AddInnerCurve(BaseCurve curve, BaseInterval bound)
         {
-            ArrayList inner_loop = this.m_inner_loop;
-            BoundedCurve boundedCurve = new BoundedCurve(curve, bound);
-            inner_loop.Add(boundedCurve);
+            this.m_inner_loop.Add(new BoundedCurve(curve, bound));
         }
 
 
@@ -100,9 +95,7 @@ namespace TFlex.Model.Model3D.Geometry
             {
                 bound = curve.Param.Interval;
             }
-            var segments = this.m_segments;
-            var segment = new Segment(curve, bound);
-            segments.Add(segment);
+            this.m_segments.Add(new Segment(curve, bound));
         }
 
 
