@@ -820,7 +820,7 @@ internal partial class Module1
     {
         Point3D position = new Point3D(px, py, pz);
         Direction normal = new Direction(nx, ny, nz);
-        Direction arg0 = new Direction(ax, ay, az);
+        Direction majorDirection = new Direction(ax, ay, az);
         if (minR > maxR)
         {
             double num = maxR;
@@ -829,9 +829,9 @@ internal partial class Module1
         }
         if (minR == maxR)
         {
-            return new CircleCurve(maxR, position, normal, arg0);
+            return new CircleCurve(maxR, position, normal, majorDirection);
         }
-        return new EllipseCurve(minR, maxR, position, normal, arg0);
+        return new EllipseCurve(minR, maxR, position, normal, majorDirection);
     }
 
     internal static BaseCurve CompileNurbsCurve(SplineData data)
@@ -862,8 +862,8 @@ internal partial class Module1
     {
         Point3D root = new Point3D(px, py, pz);
         Direction direction = new Direction(nx, ny, nz);
-        Direction direction2 = direction.MakeOrtho();
-        return new PlaneSurface(new Plane(root, direction, direction2));
+        Direction xdir = direction.MakeOrtho();
+        return new PlaneSurface(new Plane(root, direction, xdir));
     }
 
     internal static BaseSurface CreateCylinder(double px, double py, double pz, double ax, double ay, double az, double R)
@@ -871,8 +871,8 @@ internal partial class Module1
         Point3D root = new Point3D(px, py, pz);
         Direction direction = new Direction(ax, ay, az);
         Direction xdir = direction.MakeOrtho();
-        Axis arg0 = new Axis(root, direction);
-        return new CylinderSurface(R, arg0, xdir);
+        Axis axis = new Axis(root, direction);
+        return new CylinderSurface(R, axis, xdir);
     }
 
     internal static BaseSurface CreateCone(double px, double py, double pz, double ax, double ay, double az, double R, double ang)
@@ -880,32 +880,32 @@ internal partial class Module1
         Point3D root = new Point3D(px, py, pz);
         Direction direction = new Direction(ax, ay, az);
         Direction xdir = direction.MakeOrtho();
-        Axis arg0 = new Axis(root, direction);
-        return new ConeSurface(R, ang, arg0, xdir);
+        Axis axis = new Axis(root, direction);
+        return new ConeSurface(R, ang, axis, xdir);
     }
 
     internal static BaseSurface CreateSphere(double px, double py, double pz, double R)
     {
         Point3D position = new Point3D(px, py, pz);
         Direction normal = new Direction(0.0, 0.0, 1.0);
-        Direction arg0 = new Direction(0.0, 1.0, 0.0);
-        return new SphereSurface(R, position, normal, arg0);
+        Direction xdir = new Direction(0.0, 1.0, 0.0);
+        return new SphereSurface(R, position, normal, xdir);
     }
 
     internal static BaseSurface CreateEllipCylinder(double px, double py, double pz, double ax, double ay, double az, double aex, double aey, double aez, double R, double r)
     {
         Point3D position = new Point3D(px, py, pz);
         Direction normal = new Direction(ax, ay, az);
-        Direction arg0 = new Direction(aex, aey, aez);
-        return new SweptSurface(new SweptData(new EllipseCurve(r, R, position, normal, arg0), normal));
+        Direction majorDirection = new Direction(aex, aey, aez);
+        return new SweptSurface(new SweptData(new EllipseCurve(r, R, position, normal, majorDirection), normal));
     }
 
     internal static BaseSurface CreateEllipCone(double px, double py, double pz, double ax, double ay, double az, double aex, double aey, double aez, double R, double r, double height, double ang)
     {
         Point3D position = new Point3D(px, py, pz);
         Direction normal = new Direction(ax, ay, az);
-        Direction arg0 = new Direction(aex, aey, aez);
-        return EllipConeCreator.Create(r, R, height, ang, position, normal, arg0);
+        Direction majorDirection = new Direction(aex, aey, aez);
+        return EllipConeCreator.Create(r, R, height, ang, position, normal, majorDirection);
     }
 
     internal static BaseSurface CreateTorus(double px, double py, double pz, double ax, double ay, double az, double R, double r)
@@ -913,8 +913,8 @@ internal partial class Module1
         Point3D root = new Point3D(px, py, pz);
         Direction direction = new Direction(ax, ay, az);
         Direction xdir = direction.MakeOrtho();
-        Axis arg0 = new Axis(root, direction);
-        return new TorusSurface(r, R, arg0, xdir);
+        Axis axis = new Axis(root, direction);
+        return new TorusSurface(r, R, axis, xdir);
     }
 
     internal static int CompileBody(BrepBodyCreator root)
